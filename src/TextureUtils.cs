@@ -64,7 +64,22 @@ public class TextureUtil : MonoBehaviour
 
 	public static Texture2D LoadLocTexture(string sFilename)
 	{
-		return LoadTexture( sFilename ) ;
+		Texture2D pTexture = LoadTexture( sFilename ) ;
+		if (pTexture != null && pLocTextureDict != null)
+		{
+			LocTextureInfo pLocInfo = GetLocInfo( pTexture ) ;
+			if (pLocInfo == null)
+			{
+				pLocInfo = new LocTextureInfo() ;
+				pLocInfo.vFitSize = new Vector2( pTexture.width, pTexture.height ) ;
+				pLocInfo.vDrawSize = pLocInfo.vFitSize ;
+				pLocInfo.vCurrentFitSize = pLocInfo.vFitSize ;
+				pLocInfo.vCurrentDrawSize = pLocInfo.vDrawSize ;
+				pLocTextureDict.Add( pTexture.GetInstanceID(), pLocInfo ) ;
+			}
+			pLocInfo.iUsageCount++ ;
+		}
+		return pTexture ;
 	}
 
 
@@ -295,6 +310,11 @@ public class TextureUtil : MonoBehaviour
 
     public static void PrintLoadedTextures()
     {
+		if (pLocTextureDict != null)
+		{
+			foreach (KeyValuePair<int, LocTextureInfo> pEntry in pLocTextureDict)
+				Debug.Log("Texture " + pEntry.Key + ": used " + pEntry.Value.iUsageCount + ", fit " + pEntry.Value.vCurrentFitSize.x + "x" + pEntry.Value.vCurrentFitSize.y) ;
+		}
     }
 
 }

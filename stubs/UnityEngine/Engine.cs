@@ -62,10 +62,13 @@ namespace UnityEngine
 
 	public static class Time
 	{
+		[NonSerialized]
+		private static readonly DateTime s_programStart = System.Diagnostics.Process.GetCurrentProcess().StartTime ;
+
 		// Seconds since the program started.
 		public static float time
 		{
-			get { return (float)(DateTime.Now - System.Diagnostics.Process.GetCurrentProcess().StartTime).TotalSeconds ; }
+			get { return (float)(DateTime.Now - s_programStart).TotalSeconds ; }
 		}
 	}
 

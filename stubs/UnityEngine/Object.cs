@@ -154,7 +154,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { if (m_material == null) m_material = new Material() ; return m_material ; }
-			set { m_material = value ; }
 		}
 	}
 

@@ -47,20 +47,20 @@ public class Environment : MonoBehaviour
 
 	public static void Load()
 	{
-		GameObject appControllerBasedState;
-		TaskManagerScript task01 = null;
-		appControllerBasedState = GameObject.Find("ApplicationController");
-		if (appControllerBasedState)
+		GameObject taskMgrGameObject;
+		TaskManagerScript taskMgrScript = null;
+		taskMgrGameObject = GameObject.Find("ApplicationController");
+		if (taskMgrGameObject)
 		{
-			task01 = ((TaskManagerScript)appControllerBasedState.GetComponent(typeof(TaskManagerScript)));
+			taskMgrScript = (TaskManagerScript)taskMgrGameObject.GetComponent(typeof(TaskManagerScript));
 		}
 		// Platform codes 0, 4, 5 and 6 count as weak; every other code takes the lightmapped
 		// models and keeps CamLight on.
 		bool isStrongPlatform = SysInfoLibPlugin.SI_GetPlatform() != 0 && SysInfoLibPlugin.SI_GetPlatform() != 4 && SysInfoLibPlugin.SI_GetPlatform() != 5 && SysInfoLibPlugin.SI_GetPlatform() != 6;
 		GameObject spotLight = GameObject.Find("Directional light");
-		// task01 stays null when no ApplicationController exists, so this call requires that
+		// taskMgrScript stays null when no ApplicationController exists, so this call requires that
 		// object in the scene.
-		int envIndex = task01.GetEnvironmentIndex();
+		int envIndex = taskMgrScript.GetEnvironmentIndex();
 		if (envIndex == 0)
 		{
 			if (isStrongPlatform)
@@ -88,18 +88,11 @@ public class Environment : MonoBehaviour
 				// On weak platforms CamLight is turned off and each ambient channel is multiplied
 				// by 3.5 to make up for it, e.g. 0.2 becomes 0.7. Channels are not clamped, and
 				// calling Load again compounds the boost.
-				float num = RenderSettings.ambientLight.r * 3.5f;
 				Color ambientLight = RenderSettings.ambientLight;
-				ambientLight.r = num;
+				ambientLight.r *= 3.5f;
+				ambientLight.g *= 3.5f;
+				ambientLight.b *= 3.5f;
 				RenderSettings.ambientLight = ambientLight;
-				float num2 = RenderSettings.ambientLight.g * 3.5f;
-				Color ambientLight2 = RenderSettings.ambientLight;
-				ambientLight2.g = num2;
-				RenderSettings.ambientLight = ambientLight2;
-				float num3 = RenderSettings.ambientLight.b * 3.5f;
-				Color ambientLight3 = RenderSettings.ambientLight;
-				ambientLight3.b = num3;
-				RenderSettings.ambientLight = ambientLight3;
 			}
 		}
 		else if (envIndex == 1)
@@ -130,18 +123,11 @@ public class Environment : MonoBehaviour
 				spotLight.transform.rotation = Quaternion.Euler(33.61964f, 30f, 324.6f);
 				spotLight = GameObject.Find("CamLight");
 				spotLight.active = false;
-				float num4 = RenderSettings.ambientLight.r * 3.5f;
-				Color ambientLight4 = RenderSettings.ambientLight;
-				ambientLight4.r = num4;
-				RenderSettings.ambientLight = ambientLight4;
-				float num5 = RenderSettings.ambientLight.g * 3.5f;
-				Color ambientLight5 = RenderSettings.ambientLight;
-				ambientLight5.g = num5;
-				RenderSettings.ambientLight = ambientLight5;
-				float num6 = RenderSettings.ambientLight.b * 3.5f;
-				Color ambientLight6 = RenderSettings.ambientLight;
-				ambientLight6.b = num6;
-				RenderSettings.ambientLight = ambientLight6;
+				Color ambientLight = RenderSettings.ambientLight;
+				ambientLight.r *= 3.5f;
+				ambientLight.g *= 3.5f;
+				ambientLight.b *= 3.5f;
+				RenderSettings.ambientLight = ambientLight;
 			}
 		}
 		else if (envIndex == 2)
@@ -152,21 +138,21 @@ public class Environment : MonoBehaviour
 
 	public static void LoadBeachEnvironment(bool isStrongPlatform)
 	{
-		GameObject gameObject = null;
+		GameObject prefab = null;
 		Quaternion rotation = Quaternion.Euler(0f, 90f, 0f);
-		gameObject = (GameObject)Resources.Load("Environments/04_Beach/Environment", typeof(GameObject));
+		prefab = (GameObject)Resources.Load("Environments/04_Beach/Environment", typeof(GameObject));
 		ENVIRO = (GameObject)UnityEngine.Object.Instantiate(
-			gameObject,
+			prefab,
 			new Vector3(0f, -0.01f, 0f),
 			rotation);
-		gameObject = null;
+		prefab = null;
 		StaticBatchingUtility.Combine(ENVIRO);
-		gameObject = (GameObject)Resources.Load("Environments/04_Beach/Shadow", typeof(GameObject));
+		prefab = (GameObject)Resources.Load("Environments/04_Beach/Shadow", typeof(GameObject));
 		ENVIROShad = (GameObject)UnityEngine.Object.Instantiate(
-			gameObject,
+			prefab,
 			new Vector3(0f, 0f, 0f),
 			rotation);
-		gameObject = null;
+		prefab = null;
 		StaticBatchingUtility.Combine(ENVIROShad);
 		// ENVIROLight is made inactive and only returned by GetLightObject; it is created for the
 		// beach scene only.
@@ -180,36 +166,36 @@ public class Environment : MonoBehaviour
 		// Records are split on "\n" only, so a file saved with CRLF leaves a trailing "\r" on the
 		// third field, which then becomes part of a prop path or parameter text.
 		string[] records = System.Text.RegularExpressions.Regex.Split(textAsset.text, "\n");
-		int num = 0;
+		int i = 0;
 		int length = records.Length;
 		string firstFieldInString = null;
-		string args = null;
-		string text = null;
-		GameObject gameObject2 = null;
+		string modifierName = null;
+		string parameters = null;
+		GameObject targetObject = null;
 		SceneModifier sceneModifier = null;
-		for (num = 0; num < length; num++)
+		for (i = 0; i < length; i++)
 		{
 			// Lines starting with "//" and empty lines are skipped; every other line must hold at
 			// least three comma-separated fields or the index into the split throws.
-			if (records[num].IndexOf("//", StringComparison.Ordinal) != 0 && records[num] != string.Empty)
+			if (records[i].IndexOf("//", StringComparison.Ordinal) != 0 && records[i] != string.Empty)
 			{
-				firstFieldInString = records[num].Split(new char[1] { ',' })[0];
-				args = records[num].Split(new char[1] { ',' })[1];
-				text = records[num].Split(new char[1] { ',' })[2];
+				firstFieldInString = records[i].Split(',')[0];
+				modifierName = records[i].Split(',')[1];
+				parameters = records[i].Split(',')[2];
 				if (firstFieldInString == "SceneConfig")
 				{
-					if (args == "AddModel")
+					if (modifierName == "AddModel")
 					{
 						if (isStrongPlatform)
 						{
-							gameObject = (GameObject)Resources.Load("Environments/04_Beach/" + text, typeof(GameObject));
+							prefab = (GameObject)Resources.Load("Environments/04_Beach/" + parameters, typeof(GameObject));
 							// ENVIROProps holds MAX_ENVIRO_PROPS (4) slots, so a fifth AddModel
 							// line on a strong platform throws IndexOutOfRangeException.
 							ENVIROProps[ENVIROPropCount] = (GameObject)UnityEngine.Object.Instantiate(
-								gameObject,
+								prefab,
 								new Vector3(0f, 0f, 0f),
 								rotation);
-							gameObject = null;
+							prefab = null;
 							ENVIROPropCount++;
 						}
 					}
@@ -217,10 +203,10 @@ public class Environment : MonoBehaviour
 					{
 						// The modifier type is resolved by name from the second field; an unknown
 						// name is only logged here and the record is skipped.
-						sceneModifier = (SceneModifier)ENVIRO.AddComponent(args);
+						sceneModifier = (SceneModifier)ENVIRO.AddComponent(modifierName);
 						if (sceneModifier != null)
 						{
-							sceneModifier.SetParameters(text);
+							sceneModifier.SetParameters(parameters);
 							sceneModifier.CommitParameters();
 							sceneModifier.Finalise();
 							// A modifier that reports DestroyAfterAdd has already applied its
@@ -233,19 +219,19 @@ public class Environment : MonoBehaviour
 						}
 						else
 						{
-							Debug.Log("Error: Can't find modifier " + args);
+							Debug.Log("Error: Can't find modifier " + modifierName);
 						}
 					}
 				}
 				else if (isStrongPlatform)
 				{
-					gameObject2 = GameObject.Find(firstFieldInString);
-					if (gameObject2 != null)
+					targetObject = GameObject.Find(firstFieldInString);
+					if (targetObject != null)
 					{
-						sceneModifier = (SceneModifier)gameObject2.AddComponent(args);
+						sceneModifier = (SceneModifier)targetObject.AddComponent(modifierName);
 						if (sceneModifier != null)
 						{
-							sceneModifier.SetParameters(text);
+							sceneModifier.SetParameters(parameters);
 							sceneModifier.CommitParameters();
 							sceneModifier.Finalise();
 							if (sceneModifier.DestroyAfterAdd())
@@ -255,7 +241,7 @@ public class Environment : MonoBehaviour
 						}
 						else
 						{
-							Debug.Log("Error: Can't find modifier " + args);
+							Debug.Log("Error: Can't find modifier " + modifierName);
 						}
 					}
 					else
@@ -270,28 +256,27 @@ public class Environment : MonoBehaviour
 		ENVIROActive = true;
 		// ENVIROActive was set true just above, so this call returns at once and changes no active
 		// state; it only matters if that assignment is removed.
-		SetActive(bActive: true);
+		SetActive(true);
 		// Shadow starts fully black; Shadow_Fade then moves it toward white.
 		Shadow_Reset();
-		GameObject gameObject3 = GameObject.Find("CamLight");
-		Light light = (Light)gameObject3.GetComponent(typeof(Light));
+		GameObject camLight = GameObject.Find("CamLight");
+		Light light = (Light)camLight.GetComponent(typeof(Light));
 		light.intensity = 0.44f;
 	}
 
 	public static void Unload()
 	{
-		int num = default(int);
-		if ((bool)ENVIROShad)
+		if (ENVIROShad)
 		{
 			UnityEngine.Object.Destroy(ENVIROShad);
 			ENVIROShad = null;
 		}
-		if ((bool)ENVIRO)
+		if (ENVIRO)
 		{
 			UnityEngine.Object.Destroy(ENVIRO);
 			ENVIRO = null;
 		}
-		if ((bool)ENVIROLight)
+		if (ENVIROLight)
 		{
 			UnityEngine.Object.Destroy(ENVIROLight);
 			ENVIROLight = null;
@@ -300,10 +285,10 @@ public class Environment : MonoBehaviour
 		{
 			// Only the first ENVIROPropCount slots are filled, so slots past the count are never
 			// touched.
-			for (num = 0; num < ENVIROPropCount; num++)
+			for (int i = 0; i < ENVIROPropCount; i++)
 			{
-				UnityEngine.Object.Destroy(ENVIROProps[num]);
-				ENVIROProps[num] = null;
+				UnityEngine.Object.Destroy(ENVIROProps[i]);
+				ENVIROProps[i] = null;
 			}
 			ENVIROProps = null;
 			ENVIROPropCount = 0;
@@ -313,7 +298,7 @@ public class Environment : MonoBehaviour
 
 	public static void Shadow_Fade()
 	{
-		if ((bool)ENVIROShad)
+		if (ENVIROShad)
 		{
 			// Each call closes 3% of the remaining gap to white, so it needs repeated calls, e.g.
 			// once per frame, and only approaches white asymptotically.
@@ -326,7 +311,7 @@ public class Environment : MonoBehaviour
 
 	public static void Shadow_Reset()
 	{
-		if ((bool)ENVIROShad)
+		if (ENVIROShad)
 		{
 			ENVIROShad.renderer.material.color = Color.black;
 		}
@@ -349,28 +334,27 @@ public class Environment : MonoBehaviour
 
 	public static void SetActive(bool bActive)
 	{
-		int num = default(int);
 		// This early return depends on ENVIROActive matching the real object state; Unload resets
 		// it to false.
 		if (bActive == ENVIROActive)
 		{
 			return;
 		}
-		if ((bool)ENVIRO)
+		if (ENVIRO)
 		{
 			ENVIRO.SetActiveRecursively(bActive);
 		}
-		if ((bool)ENVIROShad)
+		if (ENVIROShad)
 		{
 			ENVIROShad.SetActiveRecursively(bActive);
 		}
 		if (ENVIROProps != null)
 		{
-			for (num = 0; num < ENVIROPropCount; num++)
+			for (int i = 0; i < ENVIROPropCount; i++)
 			{
-				if ((bool)ENVIROProps[num])
+				if (ENVIROProps[i])
 				{
-					ENVIROProps[num].SetActiveRecursively(bActive);
+					ENVIROProps[i].SetActiveRecursively(bActive);
 				}
 			}
 		}

@@ -120,7 +120,7 @@ public class AudioManager : MonoBehaviour {
 
 		musicHost = new GameObject("Music Player");
 		// Position is half the screen size in world units; the sources are 2D unless changed.
-		musicHost.transform.position = new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), 0); // centre
+		musicHost.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0); // centre
 		DontDestroyOnLoad(musicHost);
 		ambientPlayer = musicHost.AddComponent(typeof(AudioSource)) as AudioSource;
 		ambientPlayer.volume = ambientVolume;
@@ -130,11 +130,11 @@ public class AudioManager : MonoBehaviour {
 		// play at once.
 		sfxPlayerChannels = new SfxChannel[ MAX_CHANNELS ] ;
 
-		for (int channer = 0 ; channer < MAX_CHANNELS ; channer++)
+		for (int channel = 0 ; channel < MAX_CHANNELS ; channel++)
 		{
-			sfxPlayerChannels[channer] = new SfxChannel() ;
-			sfxPlayerChannels[channer].m_soundSource = musicHost.AddComponent(typeof(AudioSource)) as AudioSource;
-			sfxPlayerChannels[channer].m_soundSource.volume = soundfxVolume ;
+			sfxPlayerChannels[channel] = new SfxChannel() ;
+			sfxPlayerChannels[channel].m_soundSource = musicHost.AddComponent(typeof(AudioSource)) as AudioSource;
+			sfxPlayerChannels[channel].m_soundSource.volume = soundfxVolume ;
 		}
 
 		workingChannel = 0 ;
@@ -207,13 +207,13 @@ public class AudioManager : MonoBehaviour {
 		}
 		// Frees channels whose clip has finished, so ID 0 means idle to Play, PlayAlways and
 		// Volume.
-		for (int channer = 0 ; channer < MAX_CHANNELS ; channer++)
+		for (int channel = 0 ; channel < MAX_CHANNELS ; channel++)
 		{
-			if (sfxPlayerChannels[channer].m_effectID != 0)
+			if (sfxPlayerChannels[channel].m_effectID != 0)
 			{
-				if (!sfxPlayerChannels[channer].m_soundSource.isPlaying)
+				if (!sfxPlayerChannels[channel].m_soundSource.isPlaying)
 				{
-        			sfxPlayerChannels[channer].Stop() ;
+        			sfxPlayerChannels[channel].Stop() ;
         		}
         	}
         }
@@ -230,13 +230,13 @@ public class AudioManager : MonoBehaviour {
 		{
 	 		if (tag == AudioTag.SOUNDFX)
 	   		{
-				for (int channer = 0 ; channer < MAX_CHANNELS ; channer++)
+				for (int channel = 0 ; channel < MAX_CHANNELS ; channel++)
 				{
-					if (sfxPlayerChannels[channer].m_effectID == index )
+					if (sfxPlayerChannels[channel].m_effectID == index )
 					{
 	                   	// Changes only the first channel playing this index, and only when its
 	                   	// clip resolves for the tag.
-	                   	sfxPlayerChannels[channer].m_soundSource.volume  = ProfileManager.GetPrefSFXVolume() * vol * 0.01f ;
+	                   	sfxPlayerChannels[channel].m_soundSource.volume  = ProfileManager.GetPrefSFXVolume() * vol * 0.01f ;
 	                   	break ;
 	                }
 	            }
@@ -265,9 +265,9 @@ public class AudioManager : MonoBehaviour {
 			else if (tag == AudioTag.SOUNDFX)
 			{
 				// Don't play multiple sound effects
-				for (int channer = 0 ; channer < MAX_CHANNELS ; channer++)
+				for (int channel = 0 ; channel < MAX_CHANNELS ; channel++)
 				{
-					if (sfxPlayerChannels[channer].m_effectID == index )
+					if (sfxPlayerChannels[channel].m_effectID == index )
 					{
 	                   	return ;
 	                }
@@ -302,12 +302,12 @@ public class AudioManager : MonoBehaviour {
 
 			// Unlike Play, duplicates are allowed, but only an idle channel (effect ID 0) is used;
 			// with all eight busy the sound is dropped.
-			for (int channer = 0 ; channer < MAX_CHANNELS ; channer++)
+			for (int channel = 0 ; channel < MAX_CHANNELS ; channel++)
 			{
-				if (sfxPlayerChannels[channer].m_effectID == 0 )
+				if (sfxPlayerChannels[channel].m_effectID == 0 )
 				{
 					targetVolume = ProfileManager.GetPrefSFXVolume() * volumeMultiplier * 0.01f ;
-					sfxPlayerChannels[channer].PlayEffect( clip, index, targetVolume, pitch, false ) ;
+					sfxPlayerChannels[channel].PlayEffect( clip, index, targetVolume, pitch, false ) ;
 					break ;
                 }
             }
@@ -316,9 +316,8 @@ public class AudioManager : MonoBehaviour {
 
 	public static void StartAmbientMusic() {
 		ambientVolumeMultiplier = GetMusicVolumeMultiplier() ;
-		// Index 1 is the ambient slot read here; the music is stored at its enum value in a
-		// two-entry array.
-		Play(AudioTag.AMBIENT,1, 1.0f, ambientVolumeMultiplier,false) ;
+		// The music is stored at its enum value in a two-entry array.
+		Play(AudioTag.AMBIENT,(int)AmbientEffectsIDs.AMBIENT_MUSIC, 1.0f, ambientVolumeMultiplier,false) ;
  		playingAmbientMusic = true ;
      	}
 
@@ -329,14 +328,14 @@ public class AudioManager : MonoBehaviour {
 
 	public static void StopSoundEffect( int index) {
 
- 		for (int channer = 0 ; channer < MAX_CHANNELS ; channer++)
+ 		for (int channel = 0 ; channel < MAX_CHANNELS ; channel++)
 		{
-			if (sfxPlayerChannels[channer].m_effectID == index )
+			if (sfxPlayerChannels[channel].m_effectID == index )
 			{
-        			sfxPlayerChannels[channer].Stop() ;
+        			sfxPlayerChannels[channel].Stop() ;
                 	// Stop already sets the ID to 0; every channel with this index is stopped, not
                 	// just the first.
-                	sfxPlayerChannels[channer].m_effectID = 0 ;
+                	sfxPlayerChannels[channel].m_effectID = 0 ;
             }
         }
 	}
